@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+
+namespace ElriRo.Models.Data.Commands.V1.Bootloader
+{
+	[StructLayout(LayoutKind.Sequential,
+		Pack = 1,
+		CharSet = CharSet.Ansi,
+		Size = 65)]
+	public struct ProgramDeviceCommand
+	{
+		public byte WindowsReserved;
+		public byte Command;
+		public uint Address;
+		public byte BytesPerPacket;
+
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = Util.Constants.CommandConstants.BootLoader.ProgramPacketDataSize)]
+		public byte[] Data;
+	}
+}

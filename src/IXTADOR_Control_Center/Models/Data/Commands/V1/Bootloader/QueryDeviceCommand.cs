@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace ElriRo.Models.Data.Commands.V1.Bootloader
+{
+	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi, Size = 65)]
+	public struct QueryDeviceCommand
+	{
+		public byte WindowsReserved;
+		public byte Command;
+	}
+}

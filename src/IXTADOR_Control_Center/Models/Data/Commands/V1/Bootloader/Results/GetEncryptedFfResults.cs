@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace ElriRo.Models.Data.Commands.V1.Bootloader.Results
+{
+	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi, Size = 65)]
+	public struct GetEncryptedFfResults
+	{
+		public byte WindowsReserved;
+		public byte Command;
+		public byte blockSize;
+
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = Util.Constants.CommandConstants.BootLoader.ProgramPacketDataSize + 5)]
+		public byte[] Data;
+	}
+}

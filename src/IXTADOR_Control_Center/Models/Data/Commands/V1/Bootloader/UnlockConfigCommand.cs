@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+namespace ElriRo.Models.Data.Commands.V1.Bootloader
+{
+	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi, Size = 65)]
+	public struct UnlockConfigCommand
+	{
+		public byte WindowsReserved;
+		public byte Command;
+		public byte Setting;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ElriRo.Util.Constants
+{
+    public static class HexFileConstants
+    {
+        public const int BytesPerLine = 16;
+    }
+}
