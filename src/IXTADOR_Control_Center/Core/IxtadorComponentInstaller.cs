@@ -13,18 +13,12 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElriRo.Core.Native;
 using ElriRo.Models;
-using ElriRo.Models.Events;
-using ElriRo.Models.FirmwareVersions;
 using ElriRo.Network;
 using ElriRo.Util;
-using HidApiAdapter;
 using Ionic.Zip;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SharpDX;
-using SharpDX.DirectInput;
-using SharpDX.Multimedia;
 using File = System.IO.File;
 
 namespace ElriRo.Core {
@@ -104,7 +98,7 @@ namespace ElriRo.Core {
 
             if (Components.HasFlag(IxtadorComponentType.ArduinoDrivers)) {
                 try {
-                    Log.Info("=== Beginning install of component: SimHub ===");
+                    Log.Info("=== Beginning install of component: Arduino Drivers ===");
                     OnTotalProgressUpdated(componentIndex, totalComponents, "Verifying Components...");
                     await InstallArduinoDrivers();
                 }
@@ -541,7 +535,7 @@ namespace ElriRo.Core {
             });
 
             OnCurrentProgressUpdated(leftText: "Extracting Component: SimHub...", isIndeterminate: true);
-            Log.Info("Downloading Component: SimHub...");
+            Log.Info("Extracting Component: SimHub...");
             await Task.Run(() => {
                 using (var zipFile = ZipFile.Read(fullFilePath)) {
                     zipFile.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
