@@ -27,20 +27,26 @@ fi
 rm -rf "$run/content" && cp -r stubs/content "$run/content"
 port=${STANDIN_PORT:-18443}
 mono stubs/StandInServer/bin/Debug/net48/StandInServer.exe "$port" "$run/content" "$run/tls/server.pfx" > "$run/standin.log" 2>&1 &
-pids=$!
+server=$!
+pids=$server
 if [ -z "$DISPLAY" ]; then
     Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     pids="$pids $!"
     export DISPLAY=:97
+    until [ -e /tmp/.X11-unix/X97 ]; do sleep 0.2; done
 fi
 trap 'kill $pids 2>/dev/null' EXIT
-for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
+trap 'exit 1' INT TERM
+until grep -q listening "$run/standin.log"; do
+    kill -0 $server 2>/dev/null || { cat "$run/standin.log" >&2; echo "The stand-in server did not start (is port $port taken? set STANDIN_PORT)." >&2; exit 1; }
+    sleep 0.2
+done
 
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export HOME="$run" MONO_REGISTRY_PATH="$run/registry" MONO_IOMAP=all STANDIN_CONTENT="$run/content" \
     http_proxy=http://127.0.0.1:$port https_proxy=http://127.0.0.1:$port no_proxy=127.0.0.1,localhost
 if [ "$mode" = test ]; then
-    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/ElriRo.Tests/bin/Debug/net48/ElriRo.Tests.dll
+    mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/ElriRo.Tests/bin/Debug/net48/ElriRo.Tests.dll "${@:2}"
 else
     mono src/ElriRo/bin/Debug/net48/ElriRo.exe
 fi

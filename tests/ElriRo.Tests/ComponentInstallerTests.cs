@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using ElriRo.Core;
+using ElriRo.Installer;
 using ElriRo.Util;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
@@ -85,7 +86,7 @@ namespace ElriRo.Tests
             var components = IxtadorComponentType.FpeLedProfile | IxtadorComponentType.GtMNaxLedsProfile | IxtadorComponentType.RacingAdditionalProperties;
 
             Assert.True(Run(NewInstaller(IxtadorComponentType.SimHub | components)));
-            Start();
+            new IxtadorApplicationContext(new ProductSelection());
             IxtadorApplicationContext.Installer.Components = components;
             Assert.True(Run(IxtadorApplicationContext.Installer));
 

@@ -25,26 +25,27 @@ namespace ElriRo.Tests
         public static readonly String SimHub = Path.Combine(Home, "SimHub");
 
         /// <summary>
-        /// Starts the program as Program.Main does, on its first window, in first-time setup or after it.
+        /// Starts the program as Program.Main does, on its first window, in first-time setup or after it,
+        /// with no SimHub and no component downloaded before.
         /// </summary>
         public static IxtadorApplicationContext Start(bool firstTimeSetup = true)
         {
             CloseAll();
-            Settings.Default.CompletedFirstTimeSetup = !firstTimeSetup;
-            return new IxtadorApplicationContext(new ProductSelection());
-        }
-
-        /// <summary>
-        /// A new installer for the components, with no SimHub and no component downloaded before.
-        /// </summary>
-        public static IxtadorComponentInstaller NewInstaller(IxtadorComponentType components)
-        {
             foreach (var directory in new[] { Components, SimHub }.Where(Directory.Exists))
             {
                 Directory.Delete(directory, true);
             }
 
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\SimHub", false);
+            Settings.Default.CompletedFirstTimeSetup = !firstTimeSetup;
+            return new IxtadorApplicationContext(new ProductSelection());
+        }
+
+        /// <summary>
+        /// A new installer for the components, as the program makes it.
+        /// </summary>
+        public static IxtadorComponentInstaller NewInstaller(IxtadorComponentType components)
+        {
             Start();
             IxtadorApplicationContext.Installer.Components = components;
             return IxtadorApplicationContext.Installer;
