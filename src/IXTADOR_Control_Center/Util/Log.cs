@@ -10,14 +10,6 @@ namespace ElriRo.Util
 	{
 		private static readonly object Sync = new object();
 
-		public static string LogFilePath
-		{
-			get
-			{
-				return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IXTADOR Control Center", "ControlCenter.log");
-			}
-		}
-
 		public static void Info(string message)
 		{
 			Write(LogLevel.Info, message);
@@ -50,7 +42,7 @@ namespace ElriRo.Util
 
 		private static void Write(LogLevel level, string message)
 		{
-			var path = LogFilePath;
+			var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "IXTADOR Control Center", "ControlCenter.log");
 			lock (Sync)
 			{
 				Directory.CreateDirectory(Path.GetDirectoryName(path));
