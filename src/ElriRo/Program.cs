@@ -16,7 +16,11 @@ namespace ElriRo
         [STAThread]
         static void Main()
         {
-            Settings.Default.Upgrade();
+            if (Settings.Default.UpgradeRequired)
+            {
+                Settings.Default.Upgrade();
+                Settings.Default.UpgradeRequired = false;
+            }
             Settings.Default.Save();
             
             AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;

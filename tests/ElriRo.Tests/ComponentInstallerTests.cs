@@ -103,6 +103,10 @@ namespace ElriRo.Tests
         [Fact]
         public void IdentifierCorrectionRenamesTheOldIdentifiers()
         {
+            Registry.CurrentUser.DeleteSubKeyTree(Identifier, false);
+            Registry.LocalMachine.DeleteSubKeyTree(MachineIdentifier, false);
+            Assert.True(Run(NewInstaller(IxtadorComponentType.IdentifierCorrection)));
+
             RegistryHelper.SetValue(RegistryHive.CurrentUser, Identifier, "OEMName", "GC Wheel", RegistryValueKind.String);
             RegistryHelper.SetValue(RegistryHive.LocalMachine, MachineIdentifier, "OEMName", "GC Wheel", RegistryValueKind.String);
             var installer = NewInstaller(IxtadorComponentType.IdentifierCorrection);

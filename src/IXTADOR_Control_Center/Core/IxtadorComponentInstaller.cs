@@ -958,8 +958,9 @@ namespace ElriRo.Core {
             Log.Info("Installing Component: Remove Old IXTADOR Wheel Identifiers...");
 
             if (!OldHkcuKeyFound && !OldHklmKeyFound) {
-                OnCurrentProgressUpdated(leftText: "Component: Remove Old IXTADOR Wheel Identifiers... " + (_simHubInstallSuccess ? "is installed." : "failed to install."));
-                Log.Info("Component: Remove Old IXTADOR Wheel Identifiers... " + (_simHubInstallSuccess ? "is installed." : "failed to install.") + "\r\n");
+                _correctOldIdentifierInstallSuccess = true;
+                OnCurrentProgressUpdated(leftText: "Component: Remove Old IXTADOR Wheel Identifiers... " + (_correctOldIdentifierInstallSuccess ? "is installed." : "failed to install."));
+                Log.Info("Component: Remove Old IXTADOR Wheel Identifiers... " + (_correctOldIdentifierInstallSuccess ? "is installed." : "failed to install.") + "\r\n");
                 return Task.CompletedTask;
             }
 
