@@ -83,7 +83,7 @@ namespace ElriRo.Tests
         public void LedProfilesAndPluginAreAddedOnceAcrossRuns()
         {
             const String fpeProfile = "7c373d69-7915-4971-9be2-08446c831b10", gtmProfile = "fc05d22b-e0d2-448e-8286-99a20adfe95e";
-            var components = IxtadorComponentType.FpeLedProfile | IxtadorComponentType.GtMNaxLedsProfile | IxtadorComponentType.RacingAdditionalProperties;
+            var components = IxtadorComponentType.FpeLedProfile | IxtadorComponentType.GtMaxLedsProfile | IxtadorComponentType.IRacingAdditionalProperties;
 
             Assert.True(Run(NewInstaller(IxtadorComponentType.SimHub | components)));
             new IxtadorApplicationContext(new ProductSelection());

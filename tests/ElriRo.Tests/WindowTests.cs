@@ -58,7 +58,7 @@ namespace ElriRo.Tests
             Click(selection, "ContinueButton");
 
             Assert.Equal(IxtadorComponentType.ArduinoDrivers | IxtadorComponentType.Usbd480Drivers | IxtadorComponentType.SimHub
-                | IxtadorComponentType.FpeDash | IxtadorComponentType.FpeLedProfile | IxtadorComponentType.RacingAdditionalProperties
+                | IxtadorComponentType.FpeDash | IxtadorComponentType.FpeLedProfile | IxtadorComponentType.IRacingAdditionalProperties
                 | IxtadorComponentType.IdentifierCorrection, IxtadorApplicationContext.Installer.Components);
             var installerWindow = Assert.IsType<ComponentInstaller>(context.MainForm);
             var finish = Find<Button>(installerWindow, "FinishButton");

@@ -34,9 +34,9 @@ namespace ElriRo.Installer
             this.label1 = new System.Windows.Forms.Label();
             this.ArduinoDriversCheckBox = new System.Windows.Forms.CheckBox();
             this.Usbd480DriversCheckBox = new System.Windows.Forms.CheckBox();
-            this.SibHubCheckBox = new System.Windows.Forms.CheckBox();
+            this.SimHubCheckBox = new System.Windows.Forms.CheckBox();
             this.FpeDashCheckBox = new System.Windows.Forms.CheckBox();
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox = new System.Windows.Forms.CheckBox();
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox = new System.Windows.Forms.CheckBox();
             this.FpeLedProfileCheckBox = new System.Windows.Forms.CheckBox();
             this.DriversGroupBox = new System.Windows.Forms.GroupBox();
             this.VocoreDriversCheckBox = new System.Windows.Forms.CheckBox();
@@ -89,18 +89,18 @@ namespace ElriRo.Installer
             this.Usbd480DriversCheckBox.Text = "USBD480 Drivers";
             this.Usbd480DriversCheckBox.UseVisualStyleBackColor = true;
             // 
-            // SibHubCheckBox
+            // SimHubCheckBox
             // 
-            this.SibHubCheckBox.AutoSize = true;
-            this.SibHubCheckBox.Checked = true;
-            this.SibHubCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.SibHubCheckBox.ForeColor = System.Drawing.SystemColors.ControlLight;
-            this.SibHubCheckBox.Location = new System.Drawing.Point(6, 19);
-            this.SibHubCheckBox.Name = "SibHubCheckBox";
-            this.SibHubCheckBox.Size = new System.Drawing.Size(63, 17);
-            this.SibHubCheckBox.TabIndex = 3;
-            this.SibHubCheckBox.Text = "SimHub";
-            this.SibHubCheckBox.UseVisualStyleBackColor = true;
+            this.SimHubCheckBox.AutoSize = true;
+            this.SimHubCheckBox.Checked = true;
+            this.SimHubCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.SimHubCheckBox.ForeColor = System.Drawing.SystemColors.ControlLight;
+            this.SimHubCheckBox.Location = new System.Drawing.Point(6, 19);
+            this.SimHubCheckBox.Name = "SimHubCheckBox";
+            this.SimHubCheckBox.Size = new System.Drawing.Size(63, 17);
+            this.SimHubCheckBox.TabIndex = 3;
+            this.SimHubCheckBox.Text = "SimHub";
+            this.SimHubCheckBox.UseVisualStyleBackColor = true;
             // 
             // FpeDashCheckBox
             // 
@@ -115,18 +115,18 @@ namespace ElriRo.Installer
             this.FpeDashCheckBox.Text = "IXTADOR Formula Pro Elite Dash";
             this.FpeDashCheckBox.UseVisualStyleBackColor = true;
             // 
-            // IxtadorIracingAdditonalPropertiesPluginCheckBox
+            // IxtadorIracingAdditionalPropertiesPluginCheckBox
             // 
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.AutoSize = true;
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.Checked = true;
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.ForeColor = System.Drawing.SystemColors.ControlLight;
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.Location = new System.Drawing.Point(6, 134);
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.Name = "IxtadorIracingAdditonalPropertiesPluginCheckBox";
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.Size = new System.Drawing.Size(214, 17);
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.TabIndex = 5;
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.Text = "IXTADOR iRacing Additional Properties Plugin";
-            this.IxtadorIracingAdditonalPropertiesPluginCheckBox.UseVisualStyleBackColor = true;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.AutoSize = true;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.Checked = true;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.ForeColor = System.Drawing.SystemColors.ControlLight;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.Location = new System.Drawing.Point(6, 134);
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.Name = "IxtadorIracingAdditionalPropertiesPluginCheckBox";
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.Size = new System.Drawing.Size(214, 17);
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.TabIndex = 5;
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.Text = "IXTADOR iRacing Additional Properties Plugin";
+            this.IxtadorIracingAdditionalPropertiesPluginCheckBox.UseVisualStyleBackColor = true;
             // 
             // FpeLedProfileCheckBox
             // 
@@ -172,10 +172,10 @@ namespace ElriRo.Installer
             // 
             this.SimHubGroupBox.Controls.Add(this.GtMaxLedProfileCheckBox);
             this.SimHubGroupBox.Controls.Add(this.FpeLedProfileCheckBox);
-            this.SimHubGroupBox.Controls.Add(this.SibHubCheckBox);
+            this.SimHubGroupBox.Controls.Add(this.SimHubCheckBox);
             this.SimHubGroupBox.Controls.Add(this.GtMaxDashCheckBox);
             this.SimHubGroupBox.Controls.Add(this.FpeDashCheckBox);
-            this.SimHubGroupBox.Controls.Add(this.IxtadorIracingAdditonalPropertiesPluginCheckBox);
+            this.SimHubGroupBox.Controls.Add(this.IxtadorIracingAdditionalPropertiesPluginCheckBox);
             this.SimHubGroupBox.ForeColor = System.Drawing.Color.White;
             this.SimHubGroupBox.Location = new System.Drawing.Point(12, 79);
             this.SimHubGroupBox.Name = "SimHubGroupBox";
@@ -307,9 +307,9 @@ namespace ElriRo.Installer
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.CheckBox ArduinoDriversCheckBox;
         private System.Windows.Forms.CheckBox Usbd480DriversCheckBox;
-        private System.Windows.Forms.CheckBox SibHubCheckBox;
+        private System.Windows.Forms.CheckBox SimHubCheckBox;
         private System.Windows.Forms.CheckBox FpeDashCheckBox;
-        private System.Windows.Forms.CheckBox IxtadorIracingAdditonalPropertiesPluginCheckBox;
+        private System.Windows.Forms.CheckBox IxtadorIracingAdditionalPropertiesPluginCheckBox;
         private System.Windows.Forms.CheckBox FpeLedProfileCheckBox;
         private System.Windows.Forms.GroupBox DriversGroupBox;
         private System.Windows.Forms.GroupBox SimHubGroupBox;

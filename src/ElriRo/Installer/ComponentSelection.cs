@@ -79,7 +79,7 @@ namespace ElriRo.Installer
             if (DfuDriversCheckBox.Checked == true)
                 components |= IxtadorComponentType.DfuDrivers;
 
-            if (SibHubCheckBox.Checked == true)
+            if (SimHubCheckBox.Checked == true)
                 components |= IxtadorComponentType.SimHub;
 
             if (FpeDashCheckBox.Checked == true)
@@ -92,10 +92,10 @@ namespace ElriRo.Installer
                 components |= IxtadorComponentType.GtMaxDash;
 
             if (GtMaxLedProfileCheckBox.Checked == true)
-                components |= IxtadorComponentType.GtMNaxLedsProfile;
+                components |= IxtadorComponentType.GtMaxLedsProfile;
 
-            if (IxtadorIracingAdditonalPropertiesPluginCheckBox.Checked == true)
-                components |= IxtadorComponentType.RacingAdditionalProperties;
+            if (IxtadorIracingAdditionalPropertiesPluginCheckBox.Checked == true)
+                components |= IxtadorComponentType.IRacingAdditionalProperties;
 
             if ((_componentInstaller.OldHkcuKeyFound == true ||
                  _componentInstaller.OldHklmKeyFound == true))

@@ -34,7 +34,7 @@ namespace ElriRo.Core {
         private          Process _process;
         private          bool    _simHubInstallSuccess;
         private          bool    _usbd480DriverInstallSuccess;
-        private          bool    _vocreDriverInstallSuccess;
+        private          bool    _vocoreDriverInstallSuccess;
         private          bool    _dfuDriverInstallSuccess;
 
         internal bool OldHkcuKeyFound;
@@ -144,7 +144,7 @@ namespace ElriRo.Core {
                     Log.Exception(e, $"An error occurred while attempting to install component of type {IxtadorComponentType.VocoreDrivers}");
                 }
                 finally {
-                    InstallState.Add(IxtadorComponentType.VocoreDrivers, _vocreDriverInstallSuccess);
+                    InstallState.Add(IxtadorComponentType.VocoreDrivers, _vocoreDriverInstallSuccess);
                     componentIndex++;
                 }
             }
@@ -248,17 +248,17 @@ namespace ElriRo.Core {
 
             #region Install GT MAX32 LEDs Profile
 
-            if (Components.HasFlag(IxtadorComponentType.GtMNaxLedsProfile)) {
+            if (Components.HasFlag(IxtadorComponentType.GtMaxLedsProfile)) {
                 try {
                     Log.Info("=== Beginning install of component: GT MAX32 LED Profile ===");
                     OnTotalProgressUpdated(componentIndex, totalComponents, "Verifying Components...");
                     await InstallGtMaxLedProfile();
                 }
                 catch (Exception e) {
-                    Log.Exception(e, $"An error occurred while attempting to install component of type {IxtadorComponentType.GtMNaxLedsProfile}");
+                    Log.Exception(e, $"An error occurred while attempting to install component of type {IxtadorComponentType.GtMaxLedsProfile}");
                 }
                 finally {
-                    InstallState.Add(IxtadorComponentType.GtMNaxLedsProfile, _gtmLedsProfileInstallSuccess);
+                    InstallState.Add(IxtadorComponentType.GtMaxLedsProfile, _gtmLedsProfileInstallSuccess);
                     componentIndex++;
                 }
             }
@@ -267,17 +267,17 @@ namespace ElriRo.Core {
 
             #region Install iRacing Additional Properties Plugin For SimHub
 
-            if (Components.HasFlag(IxtadorComponentType.RacingAdditionalProperties)) {
+            if (Components.HasFlag(IxtadorComponentType.IRacingAdditionalProperties)) {
                 try {
                     Log.Info("=== Beginning install of component: IXTADOR iRacing Additional Properties Plugin for SimHub ===");
                     OnTotalProgressUpdated(componentIndex, totalComponents, "Verifying Components...");
                     await InstallFpeAdditionalProperties();
                 }
                 catch (Exception e) {
-                    Log.Exception(e, $"An error occurred while attempting to install component of type {IxtadorComponentType.RacingAdditionalProperties}");
+                    Log.Exception(e, $"An error occurred while attempting to install component of type {IxtadorComponentType.IRacingAdditionalProperties}");
                 }
                 finally {
-                    InstallState.Add(IxtadorComponentType.RacingAdditionalProperties, _fpeAdditionalPropertiesInstallSuccess);
+                    InstallState.Add(IxtadorComponentType.IRacingAdditionalProperties, _fpeAdditionalPropertiesInstallSuccess);
                     componentIndex++;
                 }
             }
@@ -461,7 +461,7 @@ namespace ElriRo.Core {
 
             OnCurrentProgressUpdated(leftText: "Component: VOCORE Drivers is installed.");
             Log.Info("Component: VOCORE Drivers is installed.\r\n");
-            _vocreDriverInstallSuccess = true;
+            _vocoreDriverInstallSuccess = true;
         }
 
         private async Task InstallDfuDrivers() {
@@ -945,8 +945,8 @@ namespace ElriRo.Core {
             dynamic ixtadorActivationConfig = JsonConvert.DeserializeObject(File.ReadAllText(pluginActivationFilepath));
             pluginActivationConfig.Add(ixtadorActivationConfig);
 
-            var testOutput = JsonConvert.SerializeObject(pluginActivationConfig, Formatting.Indented);
-            File.WriteAllText(simHubPluginActivationConfig, testOutput);
+            var output = JsonConvert.SerializeObject(pluginActivationConfig, Formatting.Indented);
+            File.WriteAllText(simHubPluginActivationConfig, output);
 
             OnCurrentProgressUpdated(leftText: "Component: IXTADOR iRacing Additional Properties Plugin for SimHub is installed.");
             Log.Info("Component: IXTADOR iRacing Additional Properties Plugin for SimHub is installed.\r\n");
