@@ -54,7 +54,7 @@ namespace ElriRo.Core {
             Log.Debug("Checking [\\\\HKCU\\System\\CurrentControlSet\\Control\\MediaProperties\\PrivateProperties\\Joystick\\OEM\\VID_04D8&PID_EAD3] for old IXTADOR Hardware Identifier.");
             var oemValueHkcu = RegistryHelper.GetValue(RegistryHive.CurrentUser, @"System\CurrentControlSet\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName") as String;
             Log.Debug("OEMName Value: " + oemValueHkcu);
-            if (!String.IsNullOrWhiteSpace(oemValueHkcu) && oemValueHkcu != "IXTADOR Steering Wheel") {
+            if (!String.IsNullOrWhiteSpace(oemValueHkcu) && oemValueHkcu != TargetDevice.IxtadorWheel) {
                 OldHkcuKeyFound = true;
             }
             Log.Debug($"Found old IXTADOR Hardware Identifier in HKCU: {OldHkcuKeyFound}");
@@ -63,7 +63,7 @@ namespace ElriRo.Core {
             Log.Debug("Checking [\\\\HKLM\\SYSTEM\\ControlSet001\\Control\\MediaProperties\\PrivateProperties\\Joystick\\OEM\\VID_04D8&PID_EAD3] for old IXTADOR Hardware Identifier.");
             var oemValueHklm = RegistryHelper.GetValue(RegistryHive.LocalMachine, @"SYSTEM\ControlSet001\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName") as String;
             Log.Debug("OEMName Value: " + oemValueHklm);
-            if (!String.IsNullOrWhiteSpace(oemValueHklm) && oemValueHklm != "IXTADOR Steering Wheel") {
+            if (!String.IsNullOrWhiteSpace(oemValueHklm) && oemValueHklm != TargetDevice.IxtadorWheel) {
                 OldHklmKeyFound = true;
             }
             Log.Debug($"Found old IXTADOR Hardware Identifier in HKLM: {OldHklmKeyFound}");
@@ -333,7 +333,7 @@ namespace ElriRo.Core {
             OnCurrentProgressUpdated(leftText: "Checking for Component: Arduino Drivers", isIndeterminate: true);
             Log.Info("Checking for Component: Arduino Drivers");
 
-            var driversInstalled = await Task.Run(() => IsDriversInstalledByDeviceName("Arduino Leonardo"));
+            var driversInstalled = await Task.Run(() => IsDriversInstalledByDeviceName(TargetDevice.Arduino));
             if (driversInstalled) {
                 _arduinoDriverInstallSuccess = true;
                 OnCurrentProgressUpdated(leftText: "Component: Arduino Drivers is satisfied.");
@@ -387,7 +387,7 @@ namespace ElriRo.Core {
             OnCurrentProgressUpdated(leftText: "Checking for Component: USBD480 Drivers", isIndeterminate: true);
             Log.Info("Checking for Component: USBD480 Drivers");
 
-            var driversInstalled = await Task.Run(() => IsDriversInstalledByDeviceName("USBD480 Libusb"));
+            var driversInstalled = await Task.Run(() => IsDriversInstalledByDeviceName(TargetDevice.Usbd480));
             if (driversInstalled) {
                 _usbd480DriverInstallSuccess = true;
                 OnCurrentProgressUpdated(leftText: "Component: USBD480 Drivers is already satisfied.");
@@ -965,11 +965,11 @@ namespace ElriRo.Core {
             }
 
             if (OldHkcuKeyFound) {
-                RegistryHelper.SetValue(RegistryHive.CurrentUser, @"System\CurrentControlSet\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName", "IXTADOR Steering Wheel", RegistryValueKind.String);
+                RegistryHelper.SetValue(RegistryHive.CurrentUser, @"System\CurrentControlSet\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName", TargetDevice.IxtadorWheel, RegistryValueKind.String);
             }
 
             if (OldHklmKeyFound) {
-                RegistryHelper.SetValue(RegistryHive.LocalMachine, @"SYSTEM\ControlSet001\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName", "IXTADOR Steering Wheel", RegistryValueKind.String);
+                RegistryHelper.SetValue(RegistryHive.LocalMachine, @"SYSTEM\ControlSet001\Control\MediaProperties\PrivateProperties\Joystick\OEM\VID_04D8&PID_EAD3", "OEMName", TargetDevice.IxtadorWheel, RegistryValueKind.String);
             }
 
             OnCurrentProgressUpdated(leftText: "Component: Remove Old IXTADOR Wheel Identifiers is installed.");

@@ -8,7 +8,7 @@ namespace ElriRo.Models.Data.Commands.V1.Bootloader
 	[StructLayout(LayoutKind.Sequential,
 		Pack = 1,
 		CharSet = CharSet.Ansi,
-		Size = 65)]
+		Size = Util.Constants.CommandConstants.CommandPacketSize)]
 	public struct PacketDataCommand
 	{
 		public byte WindowsReserved;

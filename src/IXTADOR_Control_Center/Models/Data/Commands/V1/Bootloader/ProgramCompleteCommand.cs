@@ -4,7 +4,7 @@ namespace ElriRo.Models.Data.Commands.V1.Bootloader
 {
 	[StructLayout(LayoutKind.Sequential,
 		CharSet = CharSet.Ansi,
-		Size = 65)]
+		Size = Util.Constants.CommandConstants.CommandPacketSize)]
 	public struct ProgramCompleteCommand
 	{
 		public byte WindowsReserved;

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace ElriRo.Models.Data.Commands.V1.Bootloader
 {
-	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi, Size = 65)]
+	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi, Size = Util.Constants.CommandConstants.CommandPacketSize)]
 	public struct QueryDeviceCommand
 	{
 		public byte WindowsReserved;

@@ -5,7 +5,7 @@ namespace ElriRo.Models.Data.Commands.V1.Bootloader.Results
 	[StructLayout(LayoutKind.Sequential,
 		Pack = 1,
 		CharSet = CharSet.Ansi,
-		Size = 65)]
+		Size = Util.Constants.CommandConstants.CommandPacketSize)]
 	public struct GetDataResults
 	{
 		public byte WindowsReserved;

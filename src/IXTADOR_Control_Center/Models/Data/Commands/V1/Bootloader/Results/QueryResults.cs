@@ -7,7 +7,7 @@ namespace ElriRo.Models.Data.Commands.V1.Bootloader.Results
 	[StructLayout(LayoutKind.Sequential,
 		Pack = 1,
 		CharSet = CharSet.Ansi,
-		Size = 65)]
+		Size = CommandConstants.CommandPacketSize)]
 	public struct QueryResults
 	{
 		public byte WindowsReserved;
