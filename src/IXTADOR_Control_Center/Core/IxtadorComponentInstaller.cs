@@ -667,6 +667,7 @@ namespace ElriRo.Core {
                 Log.Debug("Terminating SimHub for this component using method: Kill.");
                 foreach (var process in processes) {
                     process.Kill();
+                    await process.WaitForExitAsync();
                 }
             }
 
@@ -825,6 +826,7 @@ namespace ElriRo.Core {
                 Log.Debug("Terminating SimHub for this component using method: Kill.");
                 foreach (var process in processes) {
                     process.Kill();
+                    await process.WaitForExitAsync();
                 }
             }
 
@@ -910,6 +912,7 @@ namespace ElriRo.Core {
                 Log.Debug("Terminating SimHub for this component using method: Kill.");
                 foreach (var process in processes) {
                     process.Kill();
+                    await process.WaitForExitAsync();
                 }
             }
 
